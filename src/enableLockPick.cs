@@ -1,0 +1,51 @@
+using UnityEngine;
+
+public partial class enableLockPick : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    /// <summary>
+    /// Shows the prompt as soon as something enters the trigger area.
+    /// </summary>
+    private void OnTriggerEnter()
+    {
+        if (isTriggerArea)
+        {
+            clickable.gameObject.SetActive(true);
+        }
+    }
+    private void OnTriggerStay()
+    {
+        if (isTriggerArea)
+        {
+            clickable.gameObject.SetActive(true);
+            // Runs every physics step while inside, so one more delayed scene load is queued each
+            // step; staying two seconds loads the lock-pick scene.
+            Invoke("LoadLockPick", 2);
+        }
+    }
+    /// <summary>
+    /// Leaving hides the prompt but does not cancel loads already queued by Invoke.
+    /// </summary>
+    private void OnTriggerExit()
+    {
+        if (isTriggerArea)
+        {
+            clickable.gameObject.SetActive(false);
+        }
+    }
+    private void LoadLockPick()
+    {
+        Application.LoadLevel("lockPickV2");
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public partial class enableVoice : MonoBehaviour {
+
+	/// <summary>
+	/// The voice object is shown only while something is inside the trigger.
+	/// </summary>
+	private void OnTriggerEnter()
+	{
+		ActiveVoice.gameObject.SetActive (true);
+	}
+	private void OnTriggerExit()
+	{
+		ActiveVoice.gameObject.SetActive (false);
+	}
+}

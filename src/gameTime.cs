@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public partial class gameTime : MonoBehaviour {
+
+	public gameTime()
+	{
+		// The game lasts 120 seconds of scaled time before the game-over scene loads.
+		gameTimer = 120f;
+	}
+	void Update ()
+	{
+		gameTimer -= Time.deltaTime;
+
+		// Stays true every frame once reached, so the load is requested again until the scene
+		// changes.
+		if (gameTimer <= 0) {
+			Application.LoadLevel ("gameOver");
+		}
+	}
+}

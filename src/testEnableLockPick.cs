@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public partial class testEnableLockPick : MonoBehaviour
+{
+    public testEnableLockPick()
+    {
+
+    }
+
+    /// <summary>
+    /// Clicking this object's collider shows the lock pick.
+    /// </summary>
+    void OnMouseDown()
+    {
+        LockPick.gameObject.SetActive(true);
+    }
+}
