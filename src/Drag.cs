@@ -2,6 +2,11 @@ using UnityEngine;
 
 public partial class Drag : MonoBehaviour
 {
+    private RaycastHit hit;
+    private GameObject gameObjectTodrag;
+    private Vector3 GOcenter, touchPosition, offset, newGOCenter;
+    private bool draggingMode;
+
     public Drag()
     {
 

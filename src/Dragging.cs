@@ -2,6 +2,12 @@ using UnityEngine;
 
 public partial class Dragging : MonoBehaviour
 {
+    public GameObject instructionArrow;
+    private RaycastHit hit;
+    private GameObject gameObjectTodrag;
+    private Vector3 GOcenter, touchPosition, offset, newGOCenter;
+    private bool draggingMode;
+
     public Dragging()
     {
 

@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class bellActivate : MonoBehaviour {
+	public bool isBells, isPit, isMaze;
+	public GameObject bellActive;
 
 	/// <summary>
 	/// Each flag acts on its own, so a trigger with several flags set does each action in turn.

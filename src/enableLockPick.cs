@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class enableLockPick : MonoBehaviour
 {
+    public bool isTriggerArea;
+    public GameObject clickable;
 
     // Use this for initialization
     void Start()

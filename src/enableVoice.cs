@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class enableVoice : MonoBehaviour {
+	public GameObject ActiveVoice;
 
 	/// <summary>
 	/// The voice object is shown only while something is inside the trigger.

@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class gameTime : MonoBehaviour {
+	private float gameTimer;
 
 	public gameTime()
 	{

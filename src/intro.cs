@@ -1,6 +1,9 @@
 using UnityEngine;
 
 public partial class intro : MonoBehaviour {
+	private float introTime;
+	public GameObject txt1, txt2, txt3, txt4, txt5, txt6, txt7, txt8, txt9, txt10, txt11, txt12;
+	public bool is1, is2;
 
 	public intro(){
 		// The intro runs from 30 seconds down to -6, 36 seconds in all.

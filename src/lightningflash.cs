@@ -1,6 +1,9 @@
 using UnityEngine;
 
 public partial class lightningflash : MonoBehaviour {
+	private float flashInterval;
+	private bool canFlash;
+	public GameObject lFlash;
 
 	// Use this for initialization
 

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class randomNoValue : MonoBehaviour
 {
+    private int random0, random1, random2, random3, random4;
+    public triggerValue v0, v1, v2, v3, v4;
+
     public randomNoValue()
     {
 

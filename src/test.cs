@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class test : MonoBehaviour
 {
+    public Animator anim;
+
     public test()
     {
 

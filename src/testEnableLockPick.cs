@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class testEnableLockPick : MonoBehaviour
 {
+    public GameObject LockPick;
+
     public testEnableLockPick()
     {
 

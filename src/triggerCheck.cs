@@ -2,6 +2,10 @@ using UnityEngine;
 
 public partial class triggerCheck : MonoBehaviour
 {
+    public GameObject slideToUnlock, BlackScreen;
+    public int lockpickCount, boltNum, pickMiss, pickDestroy, boltValue;
+    public bool zeroBolt, firstBolt, secondBolt, thirdBolt, fourthBolt;
+
     public triggerCheck()
     {
 

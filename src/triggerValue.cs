@@ -2,6 +2,14 @@ using UnityEngine;
 
 public partial class triggerValue : MonoBehaviour
 {
+    private triggerCheck boltCount;
+    public bool b0, b1, b2, b3, b4;
+    private bool c0, c1, c2, c3, c4;
+    public int value0, value1, value2, value3, value4;
+    private int value, animDownPlayer, pickBreakCount;
+    public Animator anim0, anim1, anim2, anim3, anim4;
+    public GameObject LockPickObject, BrokenLockPickObject, dragObject;
+
     public triggerValue()
     {
 
