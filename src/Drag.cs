@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Drag : MonoBehaviour
+public class Drag : MonoBehaviour
 {
     private RaycastHit hit;
     private GameObject gameObjectTodrag;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Dragging : MonoBehaviour
+public class Dragging : MonoBehaviour
 {
     public GameObject instructionArrow;
     private RaycastHit hit;

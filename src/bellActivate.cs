@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class bellActivate : MonoBehaviour {
+public class bellActivate : MonoBehaviour {
 	public bool isBells, isPit, isMaze;
 	public GameObject bellActive;
 

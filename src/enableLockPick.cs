@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class enableLockPick : MonoBehaviour
+public class enableLockPick : MonoBehaviour
 {
     public bool isTriggerArea;
     public GameObject clickable;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class enableVoice : MonoBehaviour {
+public class enableVoice : MonoBehaviour {
 	public GameObject ActiveVoice;
 
 	/// <summary>

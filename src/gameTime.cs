@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class gameTime : MonoBehaviour {
+public class gameTime : MonoBehaviour {
 	private float gameTimer;
 
 	public gameTime()

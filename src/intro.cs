@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class intro : MonoBehaviour {
+public class intro : MonoBehaviour {
 	private float introTime;
 	public GameObject txt1, txt2, txt3, txt4, txt5, txt6, txt7, txt8, txt9, txt10, txt11, txt12;
 	public bool is1, is2;

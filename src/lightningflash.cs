@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class lightningflash : MonoBehaviour {
+public class lightningflash : MonoBehaviour {
 	private float flashInterval;
 	private bool canFlash;
 	public GameObject lFlash;

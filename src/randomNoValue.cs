@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class randomNoValue : MonoBehaviour
+public class randomNoValue : MonoBehaviour
 {
     private int random0, random1, random2, random3, random4;
     public triggerValue v0, v1, v2, v3, v4;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class test : MonoBehaviour
+public class test : MonoBehaviour
 {
     public Animator anim;
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class testEnableLockPick : MonoBehaviour
+public class testEnableLockPick : MonoBehaviour
 {
     public GameObject LockPick;
 

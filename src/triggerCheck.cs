@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class triggerCheck : MonoBehaviour
+public class triggerCheck : MonoBehaviour
 {
     public GameObject slideToUnlock, BlackScreen;
     public int lockpickCount, boltNum, pickMiss, pickDestroy, boltValue;

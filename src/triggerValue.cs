@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class triggerValue : MonoBehaviour
+public class triggerValue : MonoBehaviour
 {
     private triggerCheck boltCount;
     public bool b0, b1, b2, b3, b4;
