@@ -8,7 +8,7 @@ using UnityEngine;
 
 public static class Program
 {
-    const float Frame = 0.02f;
+    public const float Frame = 0.02f;
     static readonly Dictionary<GameObject, string> seen = new Dictionary<GameObject, string>();
     static string level;
     static bool? cursor;

@@ -1,4 +1,4 @@
-// One test a job of ../shared/JOBS.md, through the example's levels, then the rules the jobs rest on.
+// One test a job, through the example's levels, then the rules the jobs rest on.
 using System;
 using System.IO;
 using System.Linq;
@@ -11,8 +11,8 @@ public class JobTests
 {
     static void Run(float seconds)
     {
-        for (int i = (int)Math.Round(seconds / 0.02f); i > 0; i--)
-            PlayerLoop.Frame(0.02f);
+        for (int i = (int)Math.Round(seconds / Program.Frame); i > 0; i--)
+            PlayerLoop.Frame(Program.Frame);
     }
 
     static GameObject Find(string name) => PlayerLoop.objects.First(o => o.name == name);
@@ -20,13 +20,13 @@ public class JobTests
     static void Send(string name, string message)
     {
         Find(name).SendMessage(message);
-        PlayerLoop.Frame(0.02f);
+        PlayerLoop.Frame(Program.Frame);
     }
 
     static void Mouse(float x, float y, bool held)
     {
         PlayerLoop.Mouse(x, y, held);
-        PlayerLoop.Frame(0.02f);
+        PlayerLoop.Frame(Program.Frame);
     }
 
     static bool Shown(string name) => Find(name).activeSelf;
@@ -120,12 +120,12 @@ public class JobTests
     public void LightningFlashesForHalfASecondAfterEachPause()
     {
         Levels.Load("1");
-        var on = Enumerable.Range(1, 1250).Select(frame => { PlayerLoop.Frame(0.02f); return Shown("Flash"); }).ToList();
+        var on = Enumerable.Range(1, 1250).Select(frame => { PlayerLoop.Frame(Program.Frame); return Shown("Flash"); }).ToList();
         var starts = Enumerable.Range(1, on.Count - 1).Where(i => on[i] && !on[i - 1]).ToList();
-        Assert.InRange(starts[0] * 0.02f, 4.9f, 10.1f);
-        Assert.InRange((starts[1] - starts[0]) * 0.02f, 5.4f, 10.6f);
+        Assert.InRange(starts[0] * Program.Frame, 4.9f, 10.1f);
+        Assert.InRange((starts[1] - starts[0]) * Program.Frame, 5.4f, 10.6f);
         foreach (var start in starts.Take(2))
-            Assert.InRange(on.Skip(start).TakeWhile(shown => shown).Count() * 0.02f, 0.4f, 0.6f);
+            Assert.InRange(on.Skip(start).TakeWhile(shown => shown).Count() * Program.Frame, 0.4f, 0.6f);
     }
 
     [Fact]
@@ -156,7 +156,7 @@ public class JobTests
     {
         Levels.Load("1");
         Cursor.visible = false;
-        PlayerLoop.Frame(0.02f);
+        PlayerLoop.Frame(Program.Frame);
         Assert.True(Cursor.visible);
     }
 
@@ -179,7 +179,7 @@ public class JobTests
     static string[] LockPick()
     {
         Levels.Load("lockPickV2");
-        PlayerLoop.Frame(0.02f);
+        PlayerLoop.Frame(Program.Frame);
         return Enumerable.Range(0, 5).OrderBy(Value).Select(i => "Bolt" + i).ToArray();
     }
 
