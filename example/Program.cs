@@ -31,7 +31,10 @@ public static class Program
             else if (word[0] == "release")
                 PlayerLoop.Mouse(Input.mousePosition.x, Input.mousePosition.y, false);
             else if (word[0] == "send")
+            {
+                PlayerLoop.StartDue();
                 PlayerLoop.objects.FirstOrDefault(o => o.name == word[1])?.SendMessage(word[2]);
+            }
             else
             {
                 Console.WriteLine("unknown: " + line);

@@ -32,18 +32,19 @@ public class enableLockPick : MonoBehaviour
         {
             clickable.gameObject.SetActive(true);
             // Runs every physics step while inside, so one more delayed scene load is queued each
-            // step; staying two seconds loads the lock-pick scene.
+            // step; staying two seconds loads the lock-pick scene, and leaving cancels them all.
             Invoke("LoadLockPick", 2);
         }
     }
     /// <summary>
-    /// Leaving hides the prompt but does not cancel loads already queued by Invoke.
+    /// Leaving hides the prompt and cancels the loads queued by Invoke.
     /// </summary>
     private void OnTriggerExit()
     {
         if (isTriggerArea)
         {
             clickable.gameObject.SetActive(false);
+            CancelInvoke("LoadLockPick");
         }
     }
     private void LoadLockPick()

@@ -151,7 +151,7 @@ public class triggerValue : MonoBehaviour
                 boltCount.zeroBolt = true;
                 c0 = true;
                 // The counter rises after 0.25 seconds, so a quick second touch still compares
-                // against the old number.
+                // against the old number and queues Lock again.
                 Invoke("Lock", 0.25f);
             }
 
@@ -246,11 +246,11 @@ public class triggerValue : MonoBehaviour
     }//end of trigger
 
     /// <summary>
-    /// Advances the expected bolt; if several delayed calls are queued, it advances once for each.
+    /// Advances the expected bolt past this one; a call queued again by a quick second touch adds nothing.
     /// </summary>
     void Lock()
     {
-        boltCount.boltNum = boltCount.boltNum + 1;
+        boltCount.boltNum = value;
     }
 
     /// <summary>

@@ -107,8 +107,11 @@ public class JobTests
         Levels.Load("1");
         Send("LockArea", "OnTriggerEnter");
         Assert.True(Shown("Prompt"));
+        Send("LockArea", "OnTriggerStay");
         Send("LockArea", "OnTriggerExit");
         Assert.False(Shown("Prompt"));
+        Run(2.1f);
+        Assert.Equal("1", Application.loadedLevelName);
         Send("LockArea", "OnTriggerStay");
         Run(1.9f);
         Assert.Equal("1", Application.loadedLevelName);
@@ -214,6 +217,7 @@ public class JobTests
         var bolts = LockPick();
         foreach (var bolt in bolts)
         {
+            Send(bolt, "OnTriggerEnter2D");
             Send(bolt, "OnTriggerEnter2D");
             Assert.True(Flag(bolt, "isUp"));
             Run(0.3f);

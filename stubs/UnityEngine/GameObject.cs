@@ -63,6 +63,9 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) =>
             PlayerLoop.invokes.Add((PlayerLoop.time + time, this, methodName));
 
+        public void CancelInvoke(string methodName) =>
+            PlayerLoop.invokes.RemoveAll(i => i.behaviour == this && i.method == methodName);
+
         internal void Call(string methodName) =>
             GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 ?.Invoke(this, null);

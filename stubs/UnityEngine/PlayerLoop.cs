@@ -41,12 +41,7 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds;
             time += seconds;
-            foreach (var b in Behaviours().Where(b => !b.started).ToList())
-                if (b.enabled && b.gameObject.activeSelf)
-                {
-                    b.started = true;
-                    b.Call("Start");
-                }
+            StartDue();
             foreach (var b in Behaviours().Where(b => b.started).ToList())
                 if (b.enabled && b.gameObject.activeSelf)
                     b.Call("Update");
@@ -58,6 +53,18 @@ namespace UnityEngine
             Input.down = Input.up = false;
             if (requested != null)
                 Load(requested);
+        }
+
+        /// <summary>Calls Start on each enabled behaviour that has not started, as Unity does before any
+        /// Update or physics message reaches it.</summary>
+        public static void StartDue()
+        {
+            foreach (var b in Behaviours().Where(b => !b.started).ToList())
+                if (b.enabled && b.gameObject.activeSelf)
+                {
+                    b.started = true;
+                    b.Call("Start");
+                }
         }
 
         static IEnumerable<MonoBehaviour> Behaviours() =>
